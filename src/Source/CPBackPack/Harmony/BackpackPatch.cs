@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Harmony;
+using HarmonyLib;
 using RimWorld;
 using Verse;
 
@@ -11,7 +11,7 @@ namespace CPBackpacks
     {
         static HarmonyBackpacks()
         {
-            HarmonyInstance harmony = HarmonyInstance.Create("rimworld.cpbackpacks");
+            Harmony harmony = new Harmony("rimworld.cpbackpacks");
 
             harmony.Patch(AccessTools.Method(typeof(MassUtility), "Capacity"), null,
                 new HarmonyMethod(typeof(HarmonyBackpacks), "Capacity_PostFix"), null);
