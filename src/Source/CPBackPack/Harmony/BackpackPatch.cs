@@ -32,8 +32,7 @@ namespace CPBackpacks
                             continue;
                         }
 
-                        float num = statModifier?.value ?? 0f;
-                        __result += num;
+                        __result += statModifier.value;
                     }
 
                     if (explanation != null)
