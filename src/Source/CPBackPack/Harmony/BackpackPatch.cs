@@ -37,7 +37,7 @@ namespace CPBackpacks
 
                     if (explanation != null)
                     {
-                        if (explanation?.Length > 0)
+                        if (explanation.Length > 0)
                         {
                             explanation.AppendLine();
                         }
